@@ -16,18 +16,14 @@ namespace Infragistics.WebUI.UltraWebChart
 	using Infragistics.WebUI.Util;
 	using Infragistics.UltraChart.Resources;
 	using Infragistics.UltraChart.Core;
-	using Infragistics.UltraChart.Shared.Rendering;
 	using Infragistics.UltraChart.Shared.Events;
 	using Infragistics.UltraChart.Shared.Styles;
 	
 	using Infragistics.UltraChart.Resources.Appearance;
-	using Infragistics.UltraChart.Shared.Providers;
-	using Infragistics.UltraChart.Core.SceneGraph;
 	using Infragistics.UltraChart.Core.Primitives;
 	using Infragistics.UltraChart.Core.Layers;
 	using System.Drawing.Drawing2D;
 
-	using Infragistics.UltraChart.Core.Util;
 	using Infragistics.UltraChart.Render;
 	using Infragistics.UltraChart.Data;
 

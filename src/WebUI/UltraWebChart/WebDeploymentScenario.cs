@@ -457,10 +457,10 @@ namespace Infragistics.WebUI.UltraWebChart
 
 			// and use it to construct the image URL for the chart
 			imageURLResolved1 = path + pair2;
-			filePathResolved1 = mappedPath + @"\" + pair2;
+			filePathResolved1 = Path.Combine( mappedPath, pair2 );
 
 			imageURLResolved2 = path + "Base_" + pair2;
-			filePathResolved2 = mappedPath + @"\Base_" + pair2;
+			filePathResolved2 = Path.Combine( mappedPath, "Base_" + pair2 );
 			#endregion impl
 		}
 

@@ -18,7 +18,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	{
 		#region Constants
 
-		private const int DEFAULT_MARGIN = 2;
+		private const int DEFAULT_MARGIN = 6;
 		internal static readonly int[] DEFAULT_INDEXORDER = null;
 		internal const int DEFAULT_SIZEVALUEINDEX = -1;
 		private const string DEFAULT_SIZEVALUELABEL = "SIZE_LABEL";
@@ -997,9 +997,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
             this.BorderWidth = DEFAULT_BORDERWIDTH;
             this._colorIntervals = new ArrayList();
             this.ColorValueIndex = DEFAULT_COLORVALUEINDEX;
-            this.LabelStyle = DEFAULT_LABELSTYLE;
+            this.LabelStyle = DEFAULT_LABELSTYLE.Clone();
             this.IndexOrder = DEFAULT_INDEXORDER;
-            this.StaticLeafPE = DEFAULT_LEAFPE;
+            this.StaticLeafPE = DEFAULT_LEAFPE.Clone();
             this.Margin = DEFAULT_MARGIN;
             this.PEs.Clear();
             this.Rotation = DEFAULT_ROTATION;

@@ -1,0 +1,17 @@
+namespace Infragistics.UltraChart.Core.Layers
+{
+	using Infragistics.UltraChart.Core.Primitives;
+
+	/// <summary>
+	/// PLACEHOLDER
+	/// </summary>
+	public class PyramidLayer : ChartLayer
+	{
+		/// <summary>
+		/// PLACEHOLDER
+		/// </summary>
+		public override void FillSceneGraph(SceneGraph scene)
+		{
+		}
+	}
+}
