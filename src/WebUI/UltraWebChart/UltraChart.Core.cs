@@ -4,21 +4,28 @@ namespace Infragistics.WebUI.UltraWebChart
 
 	using System;
 	using System.Collections;
+	using System.Collections.Generic;
 	using System.ComponentModel;
+	using System.Drawing;
 	using System.Drawing.Drawing2D;
 	using System.Drawing.Imaging;
 	using System.Drawing.Text;
 	using System.Globalization;
 	using System.IO;
+	using System.Reflection;
+	using System.Web;
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using Infragistics.UltraChart.Core;
+	using Infragistics.UltraChart.Core.Layers;
+	using Infragistics.UltraChart.Core.Primitives;
 	using Infragistics.UltraChart.Data;
 	using Infragistics.UltraChart.Render;
 	using Infragistics.UltraChart.Resources;
 	using Infragistics.UltraChart.Resources.Appearance;
 	using Infragistics.UltraChart.Shared.Events;
 	using Infragistics.UltraChart.Shared.Styles;
+	using Infragistics.WebUI.Design;
 	using Infragistics.WebUI.UltraWebChart.WebChartHelper;
 
 	#endregion
@@ -39,6 +46,12 @@ namespace Infragistics.WebUI.UltraWebChart
 		private TextRenderingHint _TextRenderingHint = TextRenderingHint.SystemDefault;
 		private WebDeploymentScenario deploymentScenario;
 		private WebEventAppearance clientSideEvents = new WebEventAppearance();
+
+		/// <summary>
+		/// The client events an area calls, in the order of EventType1, and the area attributes that call them.
+		/// </summary>
+		private static readonly string[] ClientEvents = { "ClientOnMouseOver", "ClientOnMouseOut", "ClientOnMouseClick" };
+		private static readonly string[] AreaEvents = { "onmouseover", "onmouseout", "onclick" };
 
 		#endregion //Fields
 
@@ -183,5 +196,120 @@ namespace Infragistics.WebUI.UltraWebChart
 		}
 
 		#endregion //Methods
+
+		#region Rendering
+
+		/// <summary>
+		/// Saves the chart where DeploymentScenario names and writes the tag that shows it, with a map of its data items for images.
+		/// </summary>
+		protected override void Render(HtmlTextWriter writer)
+		{
+			WebDeploymentScenario scenario = this.DeploymentScenario;
+			string folder = this.MapPathSecure(scenario.FilePath);
+			Directory.CreateDirectory(folder);
+			scenario.UpdateCircularFilenames(folder);
+			this.chartCore.SetSize(this.WidthInPix, this.HeightInPix);
+			bool image = scenario.RenderingType == RenderingType.Image;
+			using (FileStream file = File.Create(scenario.FilePathResolved1))
+			{
+				if (image)
+				{
+					this.SaveTo(file, scenario.ImageType);
+				}
+				else
+				{
+					this.SaveTo(file, scenario.RenderingType);
+				}
+			}
+			writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ClientID);
+			writer.AddAttribute(HtmlTextWriterAttribute.Width, this.WidthInPix.ToString(CultureInfo.InvariantCulture));
+			writer.AddAttribute(HtmlTextWriterAttribute.Height, this.HeightInPix.ToString(CultureInfo.InvariantCulture));
+			if (image)
+			{
+				writer.AddAttribute(HtmlTextWriterAttribute.Src, scenario.ImageURLResolved1);
+				writer.AddAttribute(HtmlTextWriterAttribute.Usemap, "#" + this.ClientID + "_map");
+				writer.AddAttribute(HtmlTextWriterAttribute.Alt, "");
+			}
+			else
+			{
+				writer.AddAttribute("data", scenario.ImageURLResolved1);
+				writer.AddAttribute(HtmlTextWriterAttribute.Type, scenario.RenderingType == RenderingType.Svg ? "image/svg+xml" : "application/x-shockwave-flash");
+			}
+			writer.RenderBeginTag(image ? HtmlTextWriterTag.Img : HtmlTextWriterTag.Object);
+			writer.RenderEndTag();
+			if (image)
+			{
+				this.RenderMap(writer);
+			}
+		}
+
+		/// <summary>
+		/// Writes a map with one area per data polygon, posting back its "row,column" and calling the client events that are set.
+		/// </summary>
+		private void RenderMap(HtmlTextWriter writer)
+		{
+			writer.AddAttribute(HtmlTextWriterAttribute.Name, this.ClientID + "_map");
+			writer.RenderBeginTag(HtmlTextWriterTag.Map);
+			foreach (Primitive item in this.chartCore.SceneGraph)
+			{
+				Polygon polygon = item as Polygon;
+				if (polygon == null || polygon.Row < 0)
+				{
+					continue;
+				}
+				List<string> coords = new List<string>();
+				foreach (PointF point in polygon.Points)
+				{
+					coords.Add(((int)Math.Round(point.X)).ToString(CultureInfo.InvariantCulture));
+					coords.Add(((int)Math.Round(point.Y)).ToString(CultureInfo.InvariantCulture));
+				}
+				writer.WriteBeginTag("area");
+				writer.WriteAttribute("shape", "poly");
+				writer.WriteAttribute("coords", string.Join(",", coords));
+				writer.WriteAttribute("href", this.Page.ClientScript.GetPostBackClientHyperlink(this, polygon.Row + "," + polygon.Column), true);
+				for (int e = 0; e < ClientEvents.Length; e++)
+				{
+					PropertyInfo property = typeof(WebEventAppearance).GetProperty(ClientEvents[e]);
+					string function = (string)property.GetValue(this.clientSideEvents, null);
+					if (!string.IsNullOrEmpty(function))
+					{
+						List<string> arguments = new List<string>();
+						foreach (string name in ((ClientSideEventArgumentsAttribute)Attribute.GetCustomAttribute(property, typeof(ClientSideEventArgumentsAttribute))).Arguments.Split(','))
+						{
+							arguments.Add(this.ClientArgument(name.Trim(), polygon, (EventType1)e));
+						}
+						writer.WriteAttribute(AreaEvents[e], function + "(" + string.Join(", ", arguments) + ")", true);
+					}
+				}
+				writer.Write(HtmlTextWriter.SelfClosingTagEnd);
+			}
+			writer.RenderEndTag();
+		}
+
+		/// <summary>
+		/// The script value of a client event argument for a data item.
+		/// </summary>
+		private string ClientArgument(string name, Primitive item, EventType1 type)
+		{
+			IChartData data = this.chartCore.Data;
+			switch (name)
+			{
+				case "this_ref": return "this";
+				case "row": return item.Row.ToString(CultureInfo.InvariantCulture);
+				case "column": return item.Column.ToString(CultureInfo.InvariantCulture);
+				case "value": return data.GetValue(item.Row, item.Column).ToString("R", CultureInfo.InvariantCulture);
+				case "row_label": return ScriptString(data.GetRowLabel(item.Row));
+				case "column_label": return ScriptString(data.GetColumnLabel(item.Column));
+				case "evt_type": return ((int)type).ToString(CultureInfo.InvariantCulture);
+				default: return ScriptString(this.chartCore.Layer.LayerID);
+			}
+		}
+
+		private static string ScriptString(object value)
+		{
+			return "'" + HttpUtility.JavaScriptStringEncode(Convert.ToString(value, CultureInfo.InvariantCulture)) + "'";
+		}
+
+		#endregion //Rendering
 	}
 }
