@@ -305,6 +305,7 @@ namespace Infragistics.WebUI.UltraWebChart
 				PerformSelect();
 
 			bool oldDirty = chartCore.Dirty;
+			chartCore.SetSize(WidthInPix, HeightInPix);
 
 			switch(renderingType) 
 			{
