@@ -1,17 +1,16 @@
 namespace Infragistics.UltraChart.Core.Layers
 {
-	using Infragistics.UltraChart.Core.Primitives;
-
 	/// <summary>
-	/// PLACEHOLDER
+	/// A cone: the elliptical rims and shaded sides of the 3D funnel, widening from the apex at the top.
 	/// </summary>
-	public class Cone3DLayer : ChartLayer
+	public class Cone3DLayer : Funnel3DLayer
 	{
 		/// <summary>
-		/// PLACEHOLDER
+		/// Widens from 0 at the apex to 1 at the base.
 		/// </summary>
-		public override void FillSceneGraph(SceneGraph scene)
+		protected override float WidthAt(float level)
 		{
+			return level;
 		}
 	}
 }

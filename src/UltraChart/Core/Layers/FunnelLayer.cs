@@ -1,17 +1,16 @@
 namespace Infragistics.UltraChart.Core.Layers
 {
-	using Infragistics.UltraChart.Core.Primitives;
-
 	/// <summary>
-	/// PLACEHOLDER
+	/// A funnel: slices narrowing from the full width at the top to a neck of 30% at the bottom.
 	/// </summary>
-	public class FunnelLayer : ChartLayer
+	public class FunnelLayer : SliceLayer
 	{
 		/// <summary>
-		/// PLACEHOLDER
+		/// Narrows from 1 at the top to 0.3 at the bottom.
 		/// </summary>
-		public override void FillSceneGraph(SceneGraph scene)
+		protected override float WidthAt(float level)
 		{
+			return 1 - 0.7f * level;
 		}
 	}
 }

@@ -1,17 +1,16 @@
 namespace Infragistics.UltraChart.Core.Layers
 {
-	using Infragistics.UltraChart.Core.Primitives;
-
 	/// <summary>
-	/// PLACEHOLDER
+	/// A pyramid: slices widening from the apex at the top, as wide as their distance from it.
 	/// </summary>
-	public class PyramidLayer : ChartLayer
+	public class PyramidLayer : SliceLayer
 	{
 		/// <summary>
-		/// PLACEHOLDER
+		/// Widens from 0 at the apex to 1 at the base.
 		/// </summary>
-		public override void FillSceneGraph(SceneGraph scene)
+		protected override float WidthAt(float level)
 		{
+			return level;
 		}
 	}
 }
