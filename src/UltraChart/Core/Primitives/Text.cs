@@ -158,16 +158,16 @@ namespace Infragistics.UltraChart.Core.Primitives
 			float lineHeight = font.GetHeight(g);
 			PointF origin = this.Origin(lines.Length, lineHeight);
 			System.Drawing.Drawing2D.GraphicsState state = g.Save();
-			if (this.style.ClipText)
-			{
-				g.SetClip(this.bounds);
-			}
 			if (this.rotation != 0)
 			{
 				PointF center = new PointF(this.bounds.Left + this.bounds.Width / 2, this.bounds.Top + this.bounds.Height / 2);
 				g.TranslateTransform(center.X, center.Y);
 				g.RotateTransform(this.rotation);
 				g.TranslateTransform(-center.X, -center.Y);
+			}
+			if (this.style.ClipText)
+			{
+				g.SetClip(this.bounds);
 			}
 			using (Brush brush = new SolidBrush(this.style.FontColor))
 			using (StringFormat format = new StringFormat(StringFormat.GenericTypographic))
@@ -192,15 +192,17 @@ namespace Infragistics.UltraChart.Core.Primitives
 			float lineHeight = font.GetHeight(96);
 			float ascent = font.SizeInPoints * 96 / 72 * font.FontFamily.GetCellAscent(font.Style) / font.FontFamily.GetEmHeight(font.Style);
 			PointF origin = this.Origin(lines.Length, lineHeight);
-			if (this.style.ClipText)
-			{
-				writer.Write("<clipPath id=\"" + id + "\"><rect x=\"" + Num(this.bounds.X) + "\" y=\"" + Num(this.bounds.Y) + "\" width=\"" + Num(this.bounds.Width) + "\" height=\"" + Num(this.bounds.Height) + "\"/></clipPath><g clip-path=\"url(#" + id + ")\">");
-			}
 			writer.Write("<g");
 			if (this.rotation != 0)
 			{
 				writer.Write(" transform=\"rotate(" + Num(this.rotation) + " " + Num(this.bounds.Left + this.bounds.Width / 2) + " " + Num(this.bounds.Top + this.bounds.Height / 2) + ")\"");
 			}
+			writer.Write(">");
+			if (this.style.ClipText)
+			{
+				writer.Write("<clipPath id=\"" + id + "\"><rect x=\"" + Num(this.bounds.X) + "\" y=\"" + Num(this.bounds.Y) + "\" width=\"" + Num(this.bounds.Width) + "\" height=\"" + Num(this.bounds.Height) + "\"/></clipPath><g clip-path=\"url(#" + id + ")\">");
+			}
+			writer.Write("<g");
 			string anchor = this.style.HorizontalAlign == StringAlignment.Near ? "start" : this.style.HorizontalAlign == StringAlignment.Far ? "end" : "middle";
 			writer.WriteLine(" font-family=\"" + SecurityElement.Escape(font.FontFamily.Name) + "\" font-size=\"" + Num(font.SizeInPoints * 96 / 72) + "\""
 				+ (font.Bold ? " font-weight=\"bold\"" : "") + " fill=\"" + SvgColor(this.style.FontColor) + "\" text-anchor=\"" + anchor + "\">");
@@ -208,7 +210,7 @@ namespace Infragistics.UltraChart.Core.Primitives
 			{
 				writer.WriteLine("<text x=\"" + Num(origin.X) + "\" y=\"" + Num(origin.Y + i * lineHeight + ascent) + "\" xml:space=\"preserve\">" + SecurityElement.Escape(lines[i]) + "</text>");
 			}
-			writer.WriteLine(this.style.ClipText ? "</g></g>" : "</g>");
+			writer.WriteLine(this.style.ClipText ? "</g></g></g>" : "</g></g>");
 		}
 
 		#endregion //Drawing
