@@ -21,6 +21,8 @@ namespace Infragistics.UltraChart.Render
 			this.writer.WriteLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 			this.writer.WriteLine("<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"" + width + "\" height=\"" + height + "\" viewBox=\"0 0 " + width + " " + height + "\">");
 			this.writer.WriteLine("<rect width=\"" + width + "\" height=\"" + height + "\" fill=\"white\"/>");
+			// GDI+ puts pixel centres on whole coordinates, SVG on halves.
+			this.writer.WriteLine("<g transform=\"translate(0.5 0.5)\">");
 		}
 
 		/// <summary>
@@ -39,7 +41,7 @@ namespace Infragistics.UltraChart.Render
 		/// </summary>
 		public void CloseFile(bool closeStream)
 		{
-			this.writer.WriteLine("</svg>");
+			this.writer.WriteLine("</g></svg>");
 			this.writer.Flush();
 			if (closeStream)
 			{

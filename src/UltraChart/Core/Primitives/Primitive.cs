@@ -54,7 +54,8 @@ namespace Infragistics.UltraChart.Core.Primitives
 		/// </summary>
 		protected static string SvgColor(Color color)
 		{
-			return color.A == 0 ? "none" : "rgb(" + color.R + "," + color.G + "," + color.B + ")";
+			string rgb = color.R + "," + color.G + "," + color.B;
+			return color.A == 0 ? "none" : color.A == 255 ? "rgb(" + rgb + ")" : "rgba(" + rgb + "," + Num(color.A / 255.0) + ")";
 		}
 	}
 

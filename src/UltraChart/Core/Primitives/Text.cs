@@ -205,10 +205,10 @@ namespace Infragistics.UltraChart.Core.Primitives
 			writer.Write("<g");
 			string anchor = this.style.HorizontalAlign == StringAlignment.Near ? "start" : this.style.HorizontalAlign == StringAlignment.Far ? "end" : "middle";
 			writer.WriteLine(" font-family=\"" + SecurityElement.Escape(font.FontFamily.Name) + "\" font-size=\"" + Num(font.SizeInPoints * 96 / 72) + "\""
-				+ (font.Bold ? " font-weight=\"bold\"" : "") + " fill=\"" + SvgColor(this.style.FontColor) + "\" text-anchor=\"" + anchor + "\">");
+				+ (font.Bold ? " font-weight=\"bold\"" : "") + (font.Italic ? " font-style=\"italic\"" : "") + " fill=\"" + SvgColor(this.style.FontColor) + "\" text-anchor=\"" + anchor + "\">");
 			for (int i = 0; i < lines.Length; i++)
 			{
-				writer.WriteLine("<text x=\"" + Num(origin.X) + "\" y=\"" + Num(origin.Y + i * lineHeight + ascent) + "\" xml:space=\"preserve\">" + SecurityElement.Escape(lines[i]) + "</text>");
+				writer.WriteLine("<text x=\"" + Num(origin.X) + "\" y=\"" + Num(origin.Y + i * lineHeight + ascent) + "\"" + (font.Underline ? " text-decoration=\"underline\"" : "") + " xml:space=\"preserve\">" + SecurityElement.Escape(lines[i]) + "</text>");
 			}
 			writer.WriteLine(this.style.ClipText ? "</g></g></g>" : "</g></g>");
 		}
