@@ -21,7 +21,7 @@ namespace Infragistics.UltraChart.Render
 			this.writer.WriteLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 			this.writer.WriteLine("<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"" + width + "\" height=\"" + height + "\" viewBox=\"0 0 " + width + " " + height + "\">");
 			this.writer.WriteLine("<rect width=\"" + width + "\" height=\"" + height + "\" fill=\"white\"/>");
-			// GDI+ puts pixel centres on whole coordinates, SVG on halves.
+			// As GDI+ draws here: a line on a whole coordinate fills one pixel.
 			this.writer.WriteLine("<g transform=\"translate(0.5 0.5)\">");
 		}
 
