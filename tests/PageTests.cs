@@ -45,7 +45,7 @@ public sealed class ExampleServer : IDisposable
 
 	public void Dispose()
 	{
-		Process.Start("kill", "-TERM " + this.script.Id).WaitForExit();
+		Process.Start("sh", "-c \"kill -TERM " + this.script.Id + "\"").WaitForExit();
 		this.script.WaitForExit();
 	}
 }
