@@ -73,18 +73,21 @@ namespace Infragistics.UltraChart.Core.Primitives
 		#region Layout
 
 		/// <summary>
-		/// Returns the lines of the text and sets the font they fit with, by the style's flags.
+		/// Returns the lines of the text and sets the font they fit with, by the style's flags; libgdiplus lays out one text at a time.
 		/// </summary>
 		public string[] Layout(out Font font)
 		{
-			font = this.style.Font;
-			string[] lines = this.Wrap(font);
-			while (this.style.FontSizeBestFit && font.SizeInPoints > 4 && !this.Fits(lines, font))
+			lock (measure)
 			{
-				font = new Font(font.FontFamily, font.SizeInPoints * 0.9f, font.Style);
-				lines = this.Wrap(font);
+				font = this.style.Font;
+				string[] lines = this.Wrap(font);
+				while (this.style.FontSizeBestFit && font.SizeInPoints > 4 && !this.Fits(lines, font))
+				{
+					font = new Font(font.FontFamily, font.SizeInPoints * 0.9f, font.Style);
+					lines = this.Wrap(font);
+				}
+				return lines;
 			}
-			return lines;
 		}
 
 		private string[] Wrap(Font font)
@@ -127,10 +130,7 @@ namespace Infragistics.UltraChart.Core.Primitives
 
 		private static float Width(string text, Font font)
 		{
-			lock (measure)
-			{
-				return measure.MeasureString(text, font, PointF.Empty, StringFormat.GenericTypographic).Width;
-			}
+			return measure.MeasureString(text, font, PointF.Empty, StringFormat.GenericTypographic).Width;
 		}
 
 		// The left, centre or right x of the lines, and the top y of the first one.
@@ -153,33 +153,36 @@ namespace Infragistics.UltraChart.Core.Primitives
 		/// </summary>
 		public override void Draw(Graphics g)
 		{
-			Font font;
-			string[] lines = this.Layout(out font);
-			float lineHeight = font.GetHeight(g);
-			PointF origin = this.Origin(lines.Length, lineHeight);
-			System.Drawing.Drawing2D.GraphicsState state = g.Save();
-			if (this.rotation != 0)
+			lock (measure)
 			{
-				PointF center = new PointF(this.bounds.Left + this.bounds.Width / 2, this.bounds.Top + this.bounds.Height / 2);
-				g.TranslateTransform(center.X, center.Y);
-				g.RotateTransform(this.rotation);
-				g.TranslateTransform(-center.X, -center.Y);
-			}
-			if (this.style.ClipText)
-			{
-				g.SetClip(this.bounds);
-			}
-			using (Brush brush = new SolidBrush(this.style.FontColor))
-			using (StringFormat format = new StringFormat(StringFormat.GenericTypographic))
-			{
-				format.Alignment = this.style.HorizontalAlign;
-				format.FormatFlags |= StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
-				for (int i = 0; i < lines.Length; i++)
+				Font font;
+				string[] lines = this.Layout(out font);
+				float lineHeight = font.GetHeight(g);
+				PointF origin = this.Origin(lines.Length, lineHeight);
+				System.Drawing.Drawing2D.GraphicsState state = g.Save();
+				if (this.rotation != 0)
 				{
-					g.DrawString(lines[i], font, brush, origin.X, origin.Y + i * lineHeight, format);
+					PointF center = new PointF(this.bounds.Left + this.bounds.Width / 2, this.bounds.Top + this.bounds.Height / 2);
+					g.TranslateTransform(center.X, center.Y);
+					g.RotateTransform(this.rotation);
+					g.TranslateTransform(-center.X, -center.Y);
 				}
+				if (this.style.ClipText)
+				{
+					g.SetClip(this.bounds);
+				}
+				using (Brush brush = new SolidBrush(this.style.FontColor))
+				using (StringFormat format = new StringFormat(StringFormat.GenericTypographic))
+				{
+					format.Alignment = this.style.HorizontalAlign;
+					format.FormatFlags |= StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
+					for (int i = 0; i < lines.Length; i++)
+					{
+						g.DrawString(lines[i], font, brush, origin.X, origin.Y + i * lineHeight, format);
+					}
+				}
+				g.Restore(state);
 			}
-			g.Restore(state);
 		}
 
 		/// <summary>
