@@ -66,14 +66,14 @@ public class DrawingTests
 	}
 
 	[Fact]
-	public void SaveTo_SizeAndResolution_DrawTheChartAtThatSize()
+	public void SaveTo_SizeAndResolution_DrawTheChartAtThatSizeAndResolution()
 	{
 		MemoryStream stream = new MemoryStream();
 		ChartTestData.Chart(ChartType.PyramidChart).SaveTo(stream, ImageFormat.Png, new Size(640, 480), new SizeF(150, 150));
 		Bitmap image = new Bitmap(stream);
 		Assert.Equal(new Size(640, 480), image.Size);
 		Assert.NotEqual(Color.White.ToArgb(), image.GetPixel(200, 460).ToArgb());
-		// libgdiplus neither writes the resolution into the file nor scales text by it: nothing here shows the 150 dpi.
+		Assert.Equal(150, image.HorizontalResolution, 0);
 	}
 
 	[Fact]

@@ -1,6 +1,9 @@
 namespace Infragistics.UltraChart.Render
 {
+	using System;
 	using System.Drawing;
+	using System.Drawing.Imaging;
+	using System.IO;
 	using Infragistics.UltraChart.Core.Primitives;
 	using Infragistics.UltraChart.Resources;
 
@@ -98,6 +101,48 @@ namespace Infragistics.UltraChart.Render
 		public Image GetImage()
 		{
 			return this.chartImage;
+		}
+
+		/// <summary>
+		/// Saves the image last drawn; PNG and BMP files record its resolution, which libgdiplus leaves out.
+		/// </summary>
+		public void Save(Stream stream, ImageFormat format)
+		{
+			MemoryStream saved = new MemoryStream();
+			this.chartImage.Save(saved, format);
+			byte[] data = saved.ToArray();
+			int x = (int)Math.Round(this.chartImage.HorizontalResolution / 0.0254);
+			int y = (int)Math.Round(this.chartImage.VerticalResolution / 0.0254);
+			if (format.Equals(ImageFormat.Bmp))
+			{
+				BitConverter.GetBytes(x).CopyTo(data, 38);
+				BitConverter.GetBytes(y).CopyTo(data, 42);
+			}
+			else if (format.Equals(ImageFormat.Png))
+			{
+				// A pHYs chunk, in pixels a metre, after the IHDR chunk.
+				byte[] chunk = { 0, 0, 0, 9, (byte)'p', (byte)'H', (byte)'Y', (byte)'s', (byte)(x >> 24), (byte)(x >> 16), (byte)(x >> 8), (byte)x,
+					(byte)(y >> 24), (byte)(y >> 16), (byte)(y >> 8), (byte)y, 1, 0, 0, 0, 0 };
+				uint crc = 0xFFFFFFFF;
+				for (int i = 4; i < 17; i++)
+				{
+					crc ^= chunk[i];
+					for (int bit = 0; bit < 8; bit++)
+					{
+						crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
+					}
+				}
+				crc = ~crc;
+				chunk[17] = (byte)(crc >> 24);
+				chunk[18] = (byte)(crc >> 16);
+				chunk[19] = (byte)(crc >> 8);
+				chunk[20] = (byte)crc;
+				stream.Write(data, 0, 33);
+				stream.Write(chunk, 0, chunk.Length);
+				stream.Write(data, 33, data.Length - 33);
+				return;
+			}
+			stream.Write(data, 0, data.Length);
 		}
 
 		#endregion //Methods

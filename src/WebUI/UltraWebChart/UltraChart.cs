@@ -273,7 +273,7 @@ namespace Infragistics.WebUI.UltraWebChart
             SizeF originalresolution = new SizeF(this.renderCS.chartImage.HorizontalResolution,
                 this.renderCS.chartImage.VerticalResolution);
 			renderCS.RenderChart(ChartCore.SceneGraph, imageSize, resolution);
-			renderCS.GetImage().Save(stream, format);
+			renderCS.Save(stream, format);
 			chartCore.SetSize(WidthInPix, HeightInPix);
             renderCS.RenderChart(ChartCore.SceneGraph, imageSize, originalresolution);
 		}
