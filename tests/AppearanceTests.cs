@@ -210,8 +210,9 @@ namespace UltraWebChart.Tests
 				scenario.UpdateCircularFilenames(folder);
 				Assert.Equal("Images/Chart_2.svg", scenario.ImageURLResolved1);
 				scenario.RenderingType = RenderingType.Flash;
+				Touch(folder, "Chart_0.swf", 6);
 				scenario.UpdateCircularFilenames(folder);
-				Assert.Equal("Images/Chart_0.swf", scenario.ImageURLResolved1);
+				Assert.Equal("Images/Chart_1.swf", scenario.ImageURLResolved1);
 				Assert.Equal(folder, Path.GetDirectoryName(scenario.FilePathResolved1));
 			}
 			finally

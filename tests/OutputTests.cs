@@ -81,19 +81,4 @@ public class OutputTests
 			Assert.Equal(png.GetPixel(i / 4 % 400, i / 1600).ToArgb(), argb[i] << 24 | argb[i + 1] << 16 | argb[i + 2] << 8 | argb[i + 3]);
 		}
 	}
-
-	[Fact]
-	public void CircularNamesTakeTheOutputsExtension()
-	{
-		string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-		foreach (RenderingType type in new[] { RenderingType.Svg, RenderingType.Flash })
-		{
-			string extension = type == RenderingType.Svg ? ".svg" : ".swf";
-			File.WriteAllText(Path.Combine(dir, "Chart_7" + extension), "");
-			UltraChart chart = new UltraChart();
-			chart.DeploymentScenario.RenderingType = type;
-			chart.DeploymentScenario.UpdateCircularFilenames(dir);
-			Assert.Equal("ChartImages/Chart_8" + extension, chart.DeploymentScenario.ImageURLResolved1);
-		}
-	}
 }

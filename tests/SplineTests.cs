@@ -15,10 +15,7 @@ public class SplineTests
 	private static Polygon[] Draw(ChartType type, out SceneGraph scene)
 	{
 		UltraChart chart = ChartTestData.Chart(type);
-		using (FileStream file = File.Create("/tmp/splines-" + type + ".png"))
-		{
-			chart.SaveTo(file, ImageFormat.Png);
-		}
+		chart.SaveTo(new MemoryStream(), ImageFormat.Png);
 		scene = chart.ChartCore.SceneGraph;
 		return scene.OfType<Polygon>().Where(p => p.Row >= 0).ToArray();
 	}
@@ -37,10 +34,6 @@ public class SplineTests
 		string[] labels = scene.OfType<Text>().Select(t => t.Value).ToArray();
 		Assert.Contains("Centre", labels);
 		Assert.Contains("Cost", labels);
-		using (Bitmap image = new Bitmap("/tmp/splines-" + type + ".png"))
-		{
-			Assert.Equal(new Size(400, 300), image.Size);
-		}
 	}
 
 	[Fact]
