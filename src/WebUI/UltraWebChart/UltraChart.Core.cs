@@ -208,7 +208,6 @@ namespace Infragistics.WebUI.UltraWebChart
 			string folder = this.MapPathSecure(scenario.FilePath);
 			Directory.CreateDirectory(folder);
 			scenario.UpdateCircularFilenames(folder);
-			this.chartCore.SetSize(this.WidthInPix, this.HeightInPix);
 			bool image = scenario.RenderingType == RenderingType.Image;
 			using (FileStream file = File.Create(scenario.FilePathResolved1))
 			{
