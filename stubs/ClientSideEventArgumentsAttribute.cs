@@ -1,4 +1,4 @@
-// Stand-in for the maker's Infragistics.WebUI.Design.ClientSideEventArgumentsAttribute (shared web assembly).
+// Stand-in for the maker's Infragistics.WebUI.Design types (shared web assembly): ClientSideEventArgumentsAttribute and IProvideDesignTimeHtml.
 namespace Infragistics.WebUI.Design
 {
 	using System;
