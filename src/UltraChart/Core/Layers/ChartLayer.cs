@@ -187,6 +187,32 @@ namespace Infragistics.UltraChart.Core.Layers
 			return item;
 		}
 
+		/// <summary>
+		/// Adds an open polyline: an axis, a tick or a grid line.
+		/// </summary>
+		protected static void AddLine(SceneGraph scene, Color color, params PointF[] points)
+		{
+			Polygon line = new Polygon(points, null, color);
+			line.Closed = false;
+			scene.Add(line);
+		}
+
+		/// <summary>
+		/// Returns the corners of a box, clockwise from its top left.
+		/// </summary>
+		protected static PointF[] Corners(RectangleF box)
+		{
+			return new PointF[] { box.Location, new PointF(box.Right, box.Top), new PointF(box.Right, box.Bottom), new PointF(box.Left, box.Bottom) };
+		}
+
+		/// <summary>
+		/// Returns a colour darkened by a factor, for a shaded side.
+		/// </summary>
+		protected static Color Darken(Color color, float factor)
+		{
+			return Color.FromArgb(color.A, (int)(color.R * factor), (int)(color.G * factor), (int)(color.B * factor));
+		}
+
 		#endregion //Helpers
 	}
 }

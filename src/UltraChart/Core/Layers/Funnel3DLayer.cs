@@ -32,7 +32,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			}
 			List<PointF> side = new List<PointF>(this.Rim(x, y1, w1, Math.PI, 0));
 			side.AddRange(this.Rim(x, y0, w0, 0, Math.PI));
-			this.AddItem(scene, side.ToArray(), new PaintElement(pe.Fill, Dark(pe.Fill), GradientStyle.Horizontal), row, column, value);
+			this.AddItem(scene, side.ToArray(), new PaintElement(pe.Fill, Darken(pe.Fill, 0.6f), GradientStyle.Horizontal), row, column, value);
 		}
 
 		// The arc of a rim from one angle to another; angle PI/2 is its front.

@@ -53,8 +53,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					int row = intervals[i][j];
 					double value = this.ChartData.GetValue(row, column);
 					RectangleF block = new RectangleF(plot.Left + i * columnWidth, plot.Bottom - (j + 1) * unit, columnWidth, unit);
-					PointF[] corners = { block.Location, new PointF(block.Right, block.Top), new PointF(block.Right, block.Bottom), new PointF(block.Left, block.Bottom) };
-					this.AddItem(scene, corners, this.ChartColorModel.GetPE(row, column, value), row, column, value);
+					this.AddItem(scene, Corners(block), this.ChartColorModel.GetPE(row, column, value), row, column, value);
 					if (unit >= 14)
 					{
 						scene.Add(new Text(this.GetRowLabel(row), block, blockStyle));
@@ -62,29 +61,21 @@ namespace Infragistics.UltraChart.Core.Layers
 				}
 			}
 
-			Line(scene, new PointF(plot.Left, plot.Top), new PointF(plot.Left, plot.Bottom), new PointF(plot.Right, plot.Bottom));
+			AddLine(scene, Color.Black, new PointF(plot.Left, plot.Top), new PointF(plot.Left, plot.Bottom), new PointF(plot.Right, plot.Bottom));
 			LabelStyle boundStyle = CreateLabelStyle(StringAlignment.Center, StringAlignment.Near);
 			for (int i = 0; i <= count; i++)
 			{
 				float x = plot.Left + i * columnWidth;
-				Line(scene, new PointF(x, plot.Bottom), new PointF(x, plot.Bottom + 4));
+				AddLine(scene, Color.Black, new PointF(x, plot.Bottom), new PointF(x, plot.Bottom + 4));
 				scene.Add(new Text(FormatValue(min + i * width), new RectangleF(x - 30, plot.Bottom + 5, 60, 15), boundStyle));
 			}
 			LabelStyle countStyle = CreateLabelStyle(StringAlignment.Far, StringAlignment.Center);
 			for (int c = 0; c <= most; c += (most + 9) / 10)
 			{
 				float y = plot.Bottom - c * unit;
-				Line(scene, new PointF(plot.Left - 4, y), new PointF(plot.Left, y));
+				AddLine(scene, Color.Black, new PointF(plot.Left - 4, y), new PointF(plot.Left, y));
 				scene.Add(new Text(c.ToString(CultureInfo.CurrentCulture), RectangleF.FromLTRB(inner.Left, y - 8, plot.Left - 5, y + 8), countStyle));
 			}
-		}
-
-		// Adds an axis line or tick as an open black polyline.
-		private static void Line(SceneGraph scene, params PointF[] points)
-		{
-			Polygon line = new Polygon(points, null, Color.Black);
-			line.Closed = false;
-			scene.Add(line);
 		}
 	}
 }

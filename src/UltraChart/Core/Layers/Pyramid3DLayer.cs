@@ -29,7 +29,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			PointF[] front = { new PointF(x - w0 - d0, y0 + d0), frontRight0, frontRight1, new PointF(x - w1 - d1, y1 + d1) };
 			this.AddItem(scene, front, pe, row, column, value);
 			PointF[] right = { frontRight0, new PointF(x + w0 + d0, y0 - d0), new PointF(x + w1 + d1, y1 - d1), frontRight1 };
-			Color dark = Dark(pe.Fill);
+			Color dark = Darken(pe.Fill, 0.6f);
 			this.AddItem(scene, right, new PaintElement(dark, dark, GradientStyle.None), row, column, value);
 		}
 

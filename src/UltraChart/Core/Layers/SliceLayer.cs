@@ -79,14 +79,6 @@ namespace Infragistics.UltraChart.Core.Layers
 			return new PointF(x + w, y);
 		}
 
-		/// <summary>
-		/// Returns a colour darkened for a shaded side.
-		/// </summary>
-		protected static Color Dark(Color color)
-		{
-			return Color.FromArgb(color.A, color.R * 3 / 5, color.G * 3 / 5, color.B * 3 / 5);
-		}
-
 		private double Value(int row, int column)
 		{
 			return Math.Max(0, this.ChartData.GetValue(row, column));

@@ -20,16 +20,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		{
 			int[] columns = this.GetNumericColumns();
 			int rows = this.ChartData.GetRowCount();
-			double min = 0, max = 0;
-			for (int r = 0; r < rows; r++)
-			{
-				foreach (int c in columns)
-				{
-					double v = this.ChartData.GetValue(r, c);
-					min = Math.Min(min, v);
-					max = Math.Max(max, v);
-				}
-			}
+			double min = Math.Min(0, this.ChartData.GetDataMin()), max = Math.Max(0, this.ChartData.GetDataMax());
 			if (max <= min)
 			{
 				max = min + 1;
@@ -41,15 +32,15 @@ namespace Infragistics.UltraChart.Core.Layers
 			float dx = inner.Width * 0.16f, dy = inner.Height * 0.25f;
 			float left = inner.Left + 30, right = inner.Right - 50 - dx, top = inner.Top + dy, bottom = inner.Bottom - 16;
 			Func<double, float> y = v => (float)(bottom - (v - min) / (max - min) * (bottom - top));
-			scene.Add(new Polygon(new PointF[] { new PointF(left, top), new PointF(left, bottom), new PointF(right, bottom), new PointF(right + dx, bottom - dy), new PointF(right + dx, top - dy) }, null, Color.Gray) { Closed = false });
-			scene.Add(new Polygon(new PointF[] { new PointF(left + dx, top - dy), new PointF(left + dx, bottom - dy) }, null, Color.Gray) { Closed = false });
+			AddLine(scene, Color.Gray, new PointF(left, top), new PointF(left, bottom), new PointF(right, bottom), new PointF(right + dx, bottom - dy), new PointF(right + dx, top - dy));
+			AddLine(scene, Color.Gray, new PointF(left + dx, top - dy), new PointF(left + dx, bottom - dy));
 			double step = Math.Pow(10, Math.Floor(Math.Log10((max - min) / 5))), raw = (max - min) / 5;
 			step *= raw <= step ? 1 : raw <= 2 * step ? 2 : raw <= 5 * step ? 5 : 10;
 			for (double k = Math.Ceiling(min / step); k * step <= max + step / 1000; k++)
 			{
 				double v = k * step;
 				float ty = y(v);
-				scene.Add(new Polygon(new PointF[] { new PointF(left, ty), new PointF(left + dx, ty - dy), new PointF(right + dx, ty - dy) }, null, Color.LightGray) { Closed = false });
+				AddLine(scene, Color.LightGray, new PointF(left, ty), new PointF(left + dx, ty - dy), new PointF(right + dx, ty - dy));
 				scene.Add(new Text(FormatValue(v), new RectangleF(inner.Left, ty - 8, left - inner.Left - 3, 16), CreateLabelStyle(StringAlignment.Far, StringAlignment.Center)));
 			}
 			float width = (right - left) / columns.Length;
@@ -98,8 +89,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// </summary>
 		protected PaintElement Shade(int row, int column, float factor)
 		{
-			Color c = this.ChartColorModel.getFillColor(row, column, 0);
-			c = Color.FromArgb((int)(c.R * factor), (int)(c.G * factor), (int)(c.B * factor));
+			Color c = Darken(this.ChartColorModel.getFillColor(row, column, 0), factor);
 			return new PaintElement(c, c, Shared.Styles.GradientStyle.None);
 		}
 

@@ -84,8 +84,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					: intervals ? new PaintElement(appearance.GetColorForValue(color), Color.Empty, GradientStyle.None)
 					: appearance.PEs.Count > 0 ? appearance.PEs[row % appearance.PEs.Count]
 					: this.ChartColorModel.GetPE(row, sizeColumn, size);
-				PointF[] corners = { box.Location, new PointF(box.Right, box.Top), new PointF(box.Right, box.Bottom), new PointF(box.Left, box.Bottom) };
-				Polygon item = new Polygon(corners, pe, appearance.BorderColor);
+				Polygon item = new Polygon(Corners(box), pe, appearance.BorderColor);
 				item.LineWidth = appearance.BorderWidth;
 				item.Row = row;
 				item.Column = sizeColumn;
@@ -166,8 +165,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			{
 				ColorInterval interval = intervals[i];
 				RectangleF swatch = new RectangleF(bounds.X + i * width, bounds.Y, width, 12);
-				PointF[] corners = { swatch.Location, new PointF(swatch.Right, swatch.Top), new PointF(swatch.Right, swatch.Bottom), new PointF(swatch.Left, swatch.Bottom) };
-				scene.Add(new Polygon(corners, new PaintElement(interval.StartColor, interval.EndColor, GradientStyle.Horizontal), Color.Gray));
+				scene.Add(new Polygon(Corners(swatch), new PaintElement(interval.StartColor, interval.EndColor, GradientStyle.Horizontal), Color.Gray));
 				string text = interval.CustomLabel != null ? interval.CustomLabel
 					: interval.StartValue == interval.EndValue ? FormatValue(interval.StartValue)
 					: FormatValue(interval.StartValue) + " - " + FormatValue(interval.EndValue);
