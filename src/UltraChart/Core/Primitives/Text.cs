@@ -83,7 +83,12 @@ namespace Infragistics.UltraChart.Core.Primitives
 				string[] lines = this.Wrap(font);
 				while (this.style.FontSizeBestFit && font.SizeInPoints > 4 && !this.Fits(lines, font))
 				{
-					font = new Font(font.FontFamily, font.SizeInPoints * 0.9f, font.Style);
+					Font smaller = new Font(font.FontFamily, font.SizeInPoints * 0.9f, font.Style);
+					if (font != this.style.Font)
+					{
+						font.Dispose();
+					}
+					font = smaller;
 					lines = this.Wrap(font);
 				}
 				return lines;
@@ -182,6 +187,10 @@ namespace Infragistics.UltraChart.Core.Primitives
 					}
 				}
 				g.Restore(state);
+				if (font != this.style.Font)
+				{
+					font.Dispose();
+				}
 			}
 		}
 
@@ -214,6 +223,10 @@ namespace Infragistics.UltraChart.Core.Primitives
 				writer.WriteLine("<text x=\"" + Num(origin.X) + "\" y=\"" + Num(origin.Y + i * lineHeight + ascent) + "\"" + (font.Underline ? " text-decoration=\"underline\"" : "") + " xml:space=\"preserve\">" + SecurityElement.Escape(lines[i]) + "</text>");
 			}
 			writer.WriteLine(this.style.ClipText ? "</g></g></g>" : "</g></g>");
+			if (font != this.style.Font)
+			{
+				font.Dispose();
+			}
 		}
 
 		#endregion //Drawing

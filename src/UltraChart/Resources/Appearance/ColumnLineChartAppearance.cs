@@ -203,7 +203,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// </summary>
 		[LocalizedCategory("Win_SR_1"),
 		LocalizedDescription("Win_SR_17"),
-		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
+		DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
 			TypeConverter(typeof(ExpandableObjectConverter)),
 			PersistenceMode(PersistenceMode.InnerProperty),
 			NotifyParentProperty(true)]

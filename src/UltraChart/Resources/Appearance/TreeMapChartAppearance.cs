@@ -543,6 +543,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			set
 			{
 				this._ShowHeadersForUnlabeledPoints = value;
+				this.UpdateAll( false, true );
 			}
 		}
 		#endregion //ShowHeadersForUnlabeledPoints
@@ -846,7 +847,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		///<returns>Returns true if the ColorValueLabel property needs design-to-methods generated for the property.</returns>
 		protected virtual bool ShouldSerializeColorValueLabel()
 		{
-			return this.ColorValueIndex != DEFAULT_COLORVALUEINDEX;
+			return this.ColorValueLabel != DEFAULT_COLORVALUELABEL;
 		}
 		#endregion //ShouldSerializeColorValueLabel
 
@@ -936,7 +937,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		///<returns>Returns true if the SizeValueLabel property needs design-to-methods generated for the property.</returns>
 		protected virtual bool ShouldSerializeSizeValueLabel()
 		{
-			return this.SizeValueIndex != DEFAULT_SIZEVALUEINDEX;
+			return this.SizeValueLabel != DEFAULT_SIZEVALUELABEL;
 		}
 		#endregion //ShouldSerializeSizeValueLabel
 
