@@ -275,7 +275,8 @@ namespace Infragistics.WebUI.UltraWebChart
 			renderCS.RenderChart(ChartCore.SceneGraph, imageSize, resolution);
 			renderCS.Save(stream, format);
 			chartCore.SetSize(WidthInPix, HeightInPix);
-            renderCS.RenderChart(ChartCore.SceneGraph, imageSize, originalresolution);
+			chartCore.DrawChart();
+            renderCS.RenderChart(ChartCore.SceneGraph, new Size(WidthInPix, HeightInPix), originalresolution);
 		}
 
         /// <summary>
@@ -603,6 +604,7 @@ namespace Infragistics.WebUI.UltraWebChart
 			this.ChartCore.DrawChart( );
 
 			this.renderPDF.RenderChart( this.ChartCore.SceneGraph, width, height, g );
+			this.ChartCore.SetSize( actualWidth, actualHeight );
 		}
 		#endregion
 	}
