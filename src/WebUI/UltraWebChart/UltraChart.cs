@@ -42,12 +42,12 @@ namespace Infragistics.WebUI.UltraWebChart
 		,Infragistics.WebUI.Util.Serialization.ISupportPresetSerialization
 		,IUltraLicensedComponent
 	{
-		#region card appearances settings
+		#region chart appearances settings
 
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected virtual  bool ShouldSerializeFunnelChart()
 		{
-			return ( (Infragistics.UltraChart.Resources.Appearance.FunnelChartAppearance) FunnelChart ).ShouldSerialize();
+			return this.FunnelChart.ShouldSerialize();
 		}
 
 		/// <summary>
@@ -56,7 +56,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public virtual void ResetFunnelChart()
 		{
-			((Infragistics.UltraChart.Resources.Appearance.FunnelChartAppearance)FunnelChart).Reset();
+			this.FunnelChart.Reset();
 		}
 
 		/// <summary>
@@ -70,7 +70,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		{ 
 			get 
 			{ 
-				return ((FunnelChartAppearance)(this.chartTypeAppearance[44]));
+				return (FunnelChartAppearance)this.chartTypeAppearance[(int)ChartType.FunnelChart];
 			}
 			set
 			{
@@ -79,9 +79,9 @@ namespace Infragistics.WebUI.UltraWebChart
 					value = new FunnelChartAppearance( this );
 				}
                 
-				this.chartTypeAppearance[44] = value;
+				this.chartTypeAppearance[(int)ChartType.FunnelChart] = value;
 
-				((FunnelChartAppearance) value).SetComponent(this);
+				value.SetComponent(this);
 				((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
 			}
 		}		
@@ -90,7 +90,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected virtual  bool ShouldSerializeFunnelChart3D()
 		{
-			return ( (Infragistics.UltraChart.Resources.Appearance.Funnel3DAppearance) FunnelChart3D ).ShouldSerialize();
+			return this.FunnelChart3D.ShouldSerialize();
 		}
 
 	
@@ -100,7 +100,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public virtual void ResetFunnelChart3D()
 		{
-			((Infragistics.UltraChart.Resources.Appearance.Funnel3DAppearance)FunnelChart3D).Reset();
+			this.FunnelChart3D.Reset();
 		}
 
 		/// <summary>
@@ -114,7 +114,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		{ 
 			get 
 			{ 
-				return ((Funnel3DAppearance)(this.chartTypeAppearance[45]));
+				return (Funnel3DAppearance)this.chartTypeAppearance[(int)ChartType.FunnelChart3D];
 			}
 			set
 			{
@@ -123,9 +123,9 @@ namespace Infragistics.WebUI.UltraWebChart
 					value = new Funnel3DAppearance( this );
 				}
                 
-                this.chartTypeAppearance[45] = value;
+                this.chartTypeAppearance[(int)ChartType.FunnelChart3D] = value;
 								
-				this.chartTypeAppearance[45].SetComponent(this);
+				this.chartTypeAppearance[(int)ChartType.FunnelChart3D].SetComponent(this);
 				((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
 			}
 		}
@@ -134,7 +134,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected virtual  bool ShouldSerializePyramidChart()
 		{
-			return ( (Infragistics.UltraChart.Resources.Appearance.PyramidChartAppearance) PyramidChart ).ShouldSerialize();
+			return this.PyramidChart.ShouldSerialize();
 		}
 
 		/// <summary>
@@ -143,7 +143,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public virtual void ResetPyramidChart()
 		{
-			((Infragistics.UltraChart.Resources.Appearance.PyramidChartAppearance)PyramidChart).Reset();
+			this.PyramidChart.Reset();
 		}
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		{ 
 			get 
 			{ 
-				return ((PyramidChartAppearance)(this.chartTypeAppearance[46]));
+				return (PyramidChartAppearance)this.chartTypeAppearance[(int)ChartType.PyramidChart];
 			}
 			set
 			{
@@ -166,9 +166,9 @@ namespace Infragistics.WebUI.UltraWebChart
 					value = new PyramidChartAppearance( this );
 				}
                 
-                this.chartTypeAppearance[46] = value;
+                this.chartTypeAppearance[(int)ChartType.PyramidChart] = value;
 								
-				this.chartTypeAppearance[46].SetComponent(this);
+				this.chartTypeAppearance[(int)ChartType.PyramidChart].SetComponent(this);
 				((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
 			}
 		}		
@@ -177,7 +177,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected virtual  bool ShouldSerializePyramidChart3D()
 		{
-			return ( (Infragistics.UltraChart.Resources.Appearance.Pyramid3DAppearance ) PyramidChart3D ).ShouldSerialize();
+			return this.PyramidChart3D.ShouldSerialize();
 		}
 		/// <summary>
 		/// Reset PyramidChart3D to default.
@@ -185,7 +185,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public virtual void ResetPyramidChart3D()
 		{
-			((Infragistics.UltraChart.Resources.Appearance.Pyramid3DAppearance)PyramidChart3D).Reset();
+			this.PyramidChart3D.Reset();
 		}
 
 		/// <summary>
@@ -199,7 +199,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		{ 
 			get 
 			{ 
-				return ((Pyramid3DAppearance)(this.chartTypeAppearance[47]));
+				return (Pyramid3DAppearance)this.chartTypeAppearance[(int)ChartType.PyramidChart3D];
 			}
 			set
 			{
@@ -208,9 +208,9 @@ namespace Infragistics.WebUI.UltraWebChart
 					value = new Pyramid3DAppearance( this );
 				}
                 
-				this.chartTypeAppearance[47] = value;
+				this.chartTypeAppearance[(int)ChartType.PyramidChart3D] = value;
 				
-				this.chartTypeAppearance[47].SetComponent(this);
+				this.chartTypeAppearance[(int)ChartType.PyramidChart3D].SetComponent(this);
 				((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
 			}
 		}
@@ -219,7 +219,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected virtual  bool ShouldSerializeConeChart3D()
 		{
-			return ( (Infragistics.UltraChart.Resources.Appearance.Cone3DAppearance ) ConeChart3D ).ShouldSerialize();
+			return this.ConeChart3D.ShouldSerialize();
 		}
 		/// <summary>
 		/// Reset ConeChart3D to default.
@@ -227,7 +227,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public virtual void ResetConeChart3D()
 		{
-			((Infragistics.UltraChart.Resources.Appearance.Cone3DAppearance)ConeChart3D).Reset();
+			this.ConeChart3D.Reset();
 		}
 
 		/// <summary>
@@ -241,7 +241,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		{ 
 			get 
 			{
-				return ((Cone3DAppearance)(this.chartTypeAppearance[48]));
+				return (Cone3DAppearance)this.chartTypeAppearance[(int)ChartType.ConeChart3D];
 			}
 			set 
 			{
@@ -250,9 +250,9 @@ namespace Infragistics.WebUI.UltraWebChart
 					value = new Cone3DAppearance( this );
 				}
                 
-				this.chartTypeAppearance[48] = value;
+				this.chartTypeAppearance[(int)ChartType.ConeChart3D] = value;
 
-				this.chartTypeAppearance[48].SetComponent(this);
+				this.chartTypeAppearance[(int)ChartType.ConeChart3D].SetComponent(this);
 				((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
 			}
 		}
@@ -270,13 +270,13 @@ namespace Infragistics.WebUI.UltraWebChart
 				PerformSelect();
 			chartCore.SetSize(imageSize.Width, imageSize.Height);
 			chartCore.DrawChart();
-            SizeF originalresolution = new SizeF(this.renderCS.chartImage.HorizontalResolution,
+            SizeF originalResolution = new SizeF(this.renderCS.chartImage.HorizontalResolution,
                 this.renderCS.chartImage.VerticalResolution);
 			renderCS.RenderChart(ChartCore.SceneGraph, imageSize, resolution);
 			renderCS.Save(stream, format);
 			chartCore.SetSize(WidthInPix, HeightInPix);
 			chartCore.DrawChart();
-            renderCS.RenderChart(ChartCore.SceneGraph, new Size(WidthInPix, HeightInPix), originalresolution);
+            renderCS.RenderChart(ChartCore.SceneGraph, new Size(WidthInPix, HeightInPix), originalResolution);
 		}
 
         /// <summary>
@@ -350,7 +350,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected virtual  bool ShouldSerializeSplineAreaChart3D()
 		{
-			return ( (		Infragistics.UltraChart.Resources.Appearance.SplineAreaChart3DAppearance ) SplineAreaChart3D ).ShouldSerialize();
+			return this.SplineAreaChart3D.ShouldSerialize();
 		}
 
 		/// <summary>
@@ -359,7 +359,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public virtual void ResetSplineAreaChart3D()
 		{
-			((Infragistics.UltraChart.Resources.Appearance.SplineAreaChart3DAppearance)SplineAreaChart3D).Reset();
+			this.SplineAreaChart3D.Reset();
 		}
 
 		/// <summary>
@@ -372,7 +372,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		{ 
 			get 
 			{
-				return ((SplineAreaChart3DAppearance)(this.chartTypeAppearance[50]));
+				return (SplineAreaChart3DAppearance)this.chartTypeAppearance[(int)ChartType.SplineAreaChart3D];
 			}
 			set 
 			{
@@ -381,9 +381,9 @@ namespace Infragistics.WebUI.UltraWebChart
 					value = new SplineAreaChart3DAppearance( this ); 
 				}
                 
-				this.chartTypeAppearance[50] = value;
+				this.chartTypeAppearance[(int)ChartType.SplineAreaChart3D] = value;
 								
-				this.chartTypeAppearance[50].SetComponent(this);
+				this.chartTypeAppearance[(int)ChartType.SplineAreaChart3D].SetComponent(this);
 				((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
 			}
 		}
@@ -391,7 +391,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected virtual  bool ShouldSerializeSplineChart3D()
 		{
-			return ( (Infragistics.UltraChart.Resources.Appearance.SplineChart3DAppearance) SplineChart3D ).ShouldSerialize();
+			return this.SplineChart3D.ShouldSerialize();
 		}
 
 		/// <summary>
@@ -400,7 +400,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public virtual void ResetSplineChart3D()
 		{
-			((Infragistics.UltraChart.Resources.Appearance.SplineChart3DAppearance)SplineChart3D).Reset();
+			this.SplineChart3D.Reset();
 		}
 
 		/// <summary>
@@ -413,7 +413,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		{ 
 			get 
 			{
-				return ((SplineChart3DAppearance)(this.chartTypeAppearance[49]));
+				return (SplineChart3DAppearance)this.chartTypeAppearance[(int)ChartType.SplineChart3D];
 			}
 			set 
 			{
@@ -422,9 +422,9 @@ namespace Infragistics.WebUI.UltraWebChart
 					value = new SplineChart3DAppearance( this ); 
 				}
                 
-                this.chartTypeAppearance[49] = value;
+                this.chartTypeAppearance[(int)ChartType.SplineChart3D] = value;
 								
-				this.chartTypeAppearance[49].SetComponent(this);
+				this.chartTypeAppearance[(int)ChartType.SplineChart3D].SetComponent(this);
 				((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
 			}
 		}
@@ -442,7 +442,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public System.Boolean ShouldSerializeTreeMapChart() 
 		{
-			return ( (Infragistics.UltraChart.Resources.Appearance.TreeMapChartAppearance) TreeMapChart ).ShouldSerialize();
+			return this.TreeMapChart.ShouldSerialize();
 		}
 
 		/// <summary>
@@ -451,7 +451,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public void ResetTreeMapChart() 
 		{
-			((Infragistics.UltraChart.Resources.Appearance.TreeMapChartAppearance)TreeMapChart).Reset();
+			this.TreeMapChart.Reset();
 		}
 
 		/// <summary>
@@ -466,7 +466,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		{ 
 			get 
 			{
-				return (Infragistics.UltraChart.Resources.Appearance.TreeMapChartAppearance)	this.chartTypeAppearance[ 52 ]; 
+				return (TreeMapChartAppearance)this.chartTypeAppearance[(int)ChartType.TreeMapChart]; 
 			}
 			set 
 			{
@@ -475,9 +475,9 @@ namespace Infragistics.WebUI.UltraWebChart
 					value = new TreeMapChartAppearance( this );
 				}
 				
-				this.chartTypeAppearance[52] = value;
+				this.chartTypeAppearance[(int)ChartType.TreeMapChart] = value;
 				
-				this.chartTypeAppearance[ 52 ].SetComponent( this );
+				this.chartTypeAppearance[(int)ChartType.TreeMapChart].SetComponent( this );
 				( (IChartComponent)this ).Invalidate( CacheLevel.LayerLevelCache );
 			}
 		}
@@ -511,7 +511,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		{ 
 			get 
 			{
-				return ( Infragistics.UltraChart.Resources.Appearance.HistogramChartAppearance ) chartTypeAppearance[ 51 ]; 
+				return (HistogramChartAppearance)this.chartTypeAppearance[(int)ChartType.HistogramChart]; 
 			}
 			set 
 			{
@@ -520,9 +520,9 @@ namespace Infragistics.WebUI.UltraWebChart
 					value = new Infragistics.UltraChart.Resources.Appearance.HistogramChartAppearance( this );
 				}
 				
-				this.chartTypeAppearance[51] = value;
+				this.chartTypeAppearance[(int)ChartType.HistogramChart] = value;
 				
-				this.chartTypeAppearance[ 51 ].SetComponent( this );
+				this.chartTypeAppearance[(int)ChartType.HistogramChart].SetComponent( this );
 				( (IChartComponent)this ).Invalidate( CacheLevel.LayerLevelCache );
 			}
 		}
@@ -576,12 +576,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// <param name="g">The graphics context</param>
 		public void RenderPdfFriendlyGraphics( Graphics g )
 		{
-			int width, height;
-
-			width = (int)this.Width.Value;
-    		height = (int)this.Height.Value;
-
-			this.RenderPdfFriendlyGraphics( g, width, height );
+			this.RenderPdfFriendlyGraphics( g, (int)this.Width.Value, (int)this.Height.Value );
 		}
 
 		/// <summary>
