@@ -16,8 +16,8 @@ namespace Infragistics.WebUI.UltraWebChart
 	{
 		#region impl
 		#region Private Members
-		internal const string DeffilePath = "ChartImages";
-		internal const string DefimageURL = "ChartImages/Chart_#SEQNUM(100).png";
+		internal const string DefFilePath = "ChartImages";
+		internal const string DefImageURL = "ChartImages/Chart_#SEQNUM(100).png";
 
 		private string filePath = "ChartImages";
 		private string imageURL = "ChartImages/Chart_#SEQNUM(100).png";
@@ -64,7 +64,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// Name given to attribute the links will use for both Images and HTML files.
 		/// </summary>
 		[ LocalizedDescription("Web_SR_54") ]
-		[ DefaultValue(DefimageURL) ]
+		[ DefaultValue(DefImageURL) ]
 		[ NotifyParentProperty(true) ]
         public string ImageURL 
 		{ 
@@ -87,7 +87,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[ EditorBrowsable(EditorBrowsableState.Never) ]
 		protected bool ShouldSerializeImageURL()
 		{
-			return imageURL != null && !imageURL.Equals(DefimageURL);
+			return imageURL != null && !imageURL.Equals(DefImageURL);
 		}
 
 		/// <summary>
@@ -100,15 +100,14 @@ namespace Infragistics.WebUI.UltraWebChart
 		[ EditorBrowsable(EditorBrowsableState.Never) ]
 		public void ResetImageURL()
 		{
-			ImageURL = DefimageURL;
-			return;
+			ImageURL = DefImageURL;
 		}
 
 		/// <summary>
 		/// Name given to attribute the links will use to Store the target image and HTML files.
 		/// </summary>
 		[ NotifyParentProperty(true) ]
-		[ DefaultValue(DeffilePath) ]
+		[ DefaultValue(DefFilePath) ]
 		[ LocalizedDescription("Web_SR_55") ]
 		public string FilePath 
 		{ 
@@ -130,7 +129,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[ EditorBrowsable(EditorBrowsableState.Never) ]
 		protected bool ShouldSerializeFilePath( )
 		{
-			return filePath != null && !filePath.Equals(DeffilePath);
+			return filePath != null && !filePath.Equals(DefFilePath);
 		}
 		/// <summary>
 		/// Reset File path
@@ -142,8 +141,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[ EditorBrowsable(EditorBrowsableState.Never) ]
 		public void ResetFilePath( )
 		{
-			FilePath = DeffilePath;
-			return;
+			FilePath = DefFilePath;
 		}
 		
 		/// <summary>
@@ -212,7 +210,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		public void ResetScenario( )
 		{
 			Scenario = ImageDeploymentScenario.FileSystem;
-			return;
 		}
 		
 		/// <summary>
@@ -281,7 +278,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		public void ResetImageType( )
 		{
 			ImageType = ImageFormat.Png;
-			return;
 		}
 		/// <summary>
 		/// Determines if WebDeploymentScenario should be serialized
@@ -296,8 +292,7 @@ namespace Infragistics.WebUI.UltraWebChart
 				ShouldSerializeImageType() || 
 				ShouldSerializeImageURL() || 
 				ShouldSerializeScenario()
-				) 
-				? true : false;
+				);
 		}
 
 		/// <summary>
@@ -325,7 +320,7 @@ namespace Infragistics.WebUI.UltraWebChart
 			return scenario.ToString();
 		}
 		
-		#endregion impl impl
+		#endregion impl
 
 		/// <summary>
 		/// Initializes a new instance of the WebDeploymentScenario
@@ -351,7 +346,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// <param name="mappedPath"></param>
 		public void UpdateCircularFilenames( string mappedPath )
 		{
-			#region impl
 			long newSeqNum = -1;
 			long maxSeqNum = 1;
 			string inURL = ImageURL;
@@ -369,8 +363,8 @@ namespace Infragistics.WebUI.UltraWebChart
 				file = segments[segments.Length - 1];
 			}
 
-			string pair = ( string )file.Clone( );
-			string pair2 = ( string )file.Clone( );
+			string pair = file;
+			string pair2 = file;
 
 			string searchPattern = @"#SEQNUM\s*\(\s*(\d+)\s*\)";
 			DateTime mostRecentTime = DateTime.MinValue;
@@ -378,10 +372,10 @@ namespace Infragistics.WebUI.UltraWebChart
 			if ( Regex.Match( file, searchPattern ).Success )
 			{
 				// the image seq nums are search string
-				MatchCollection immm = Regex.Matches( file, searchPattern );
+				MatchCollection seqNumMatches = Regex.Matches( file, searchPattern );
 
 				// and the max value
-				maxSeqNum = Int64.Parse( immm[ 0 ].Groups[1].Value );
+				maxSeqNum = Int64.Parse( seqNumMatches[ 0 ].Groups[1].Value );
 
 				// replace group with an wildcard to search for any matches
 				file = Regex.Replace( file, searchPattern, "*" );
@@ -414,36 +408,32 @@ namespace Infragistics.WebUI.UltraWebChart
 				// get the image directory
 				string[] names = Directory.GetFiles( mappedPath, file );
 
-				#endregion impl
 				// so we can start naming a new file
 				// but count our persistant files
 				foreach ( string name in names )
 				{
 					// with out nifty modifed 'pair'!
-					MatchCollection mmm = Regex.Matches( name, pair );
-					if ( mmm.Count > 0 && mmm[ 0 ].Success )
+					MatchCollection nameMatches = Regex.Matches( name, pair );
+					if ( nameMatches.Count > 0 && nameMatches[ 0 ].Success )
 					{
-						#region impl
 						// extract an persistant sequence number
 						long filenum = Int64.Parse( 
-							mmm[ 0 ].Groups[1].Value );
+							nameMatches[ 0 ].Groups[1].Value );
 
 						// inspect the last write time of the 'latest'
 						// 
-						DateTime tt = File.GetLastWriteTime( name );
+						DateTime writeTime = File.GetLastWriteTime( name );
 
 						// rolled the dice 
-						if ( tt.CompareTo( mostRecentTime ) > 0 )
+						if ( writeTime.CompareTo( mostRecentTime ) > 0 )
 						{
 							// latest, so far...
-							mostRecentTime = tt;
+							mostRecentTime = writeTime;
 							newSeqNum = filenum;
 						}
-						#endregion impl
 					}
 				}
 
-				#region impl
 				// add one, if found
 				newSeqNum++;
 
@@ -461,7 +451,6 @@ namespace Infragistics.WebUI.UltraWebChart
 
 			imageURLResolved2 = path + "Base_" + pair2;
 			filePathResolved2 = Path.Combine( mappedPath, "Base_" + pair2 );
-			#endregion impl
 		}
 
 	}
