@@ -14,7 +14,7 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// </remarks>
 	public class WebEventAppearance : ChartAppearance
 	{
-		#region sig
+		#region Listeners
         private string OverListener = "";
         private string OutListener = "";
         private string ClickListener = "";
@@ -24,7 +24,7 @@ namespace Infragistics.WebUI.UltraWebChart
         private string ShowCrosshairListener = "";
         private string HideTooltipListener = "";
         private string ShowTooltipListener = "";
-		#endregion sig
+		#endregion Listeners
 		const string ClientSideEventEditor = "Infragistics.WebUI.Design.ClientSideEventEditor, Pelvalio.WebUI.Design.v8.3, Version=8.3.20083.1009, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 
 		#region Public Interface
@@ -34,7 +34,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// </summary>
 		public WebEventAppearance()
 		{
-			return;
 		}
 		
 		/// <summary>
@@ -79,7 +78,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// </remarks>
 		protected bool ShouldSerializeClientOnMouseOver()
 		{
-			return OverListener.Length > 0 ? true : false;
+			return OverListener.Length > 0;
 		}
 		/// <summary>
 		/// Reset ClientOnMouseOver
@@ -91,7 +90,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		public void ResetClientOnMouseOver( )
 		{
 			OverListener = "";
-			return;
 		}
 		/// <summary>
 		/// A Client side script attached to this event. null means no event. Default : empty string
@@ -135,7 +133,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// </remarks>
 		protected bool ShouldSerializeClientOnMouseOut()
 		{
-			return OutListener.Length > 0 ? true : false;
+			return OutListener.Length > 0;
 		}
 		/// <summary>
 		/// Reset ClientOnMouseOut
@@ -147,7 +145,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		public void ResetClientOnMouseOut( )
 		{
 			OutListener = "";
-			return;
 		}
 		/// <summary>
 		/// A Client side script attached to this event. null means no event. Default : empty string
@@ -191,7 +188,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// </remarks>
 		protected bool ShouldSerializeClientOnMouseClick()
 		{
-			return ClickListener.Length > 0 ? true : false;
+			return ClickListener.Length > 0;
 		}
 		/// <summary>
 		/// Reset ClientOnMouseClick
@@ -203,7 +200,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		public void ResetClientOnMouseClick( )
 		{
 			ClickListener = "";
-			return;
 		}
 		/// <summary>
 		/// A Client side script attached to this event. NOTE: To utilize ClientOnDrilledDown, you must also use Data Binding.
@@ -244,7 +240,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// </remarks>
 		protected bool ShouldSerializeClientOnDrilledDown()
 		{
-			return DrilledDownListener.Length > 0 ? true : false;
+			return DrilledDownListener.Length > 0;
 		}
 		/// <summary>
 		/// Reset ClientOnDrilledDown
@@ -256,7 +252,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		public void ResetClientOnDrilledDown( )
 		{
 			DrilledDownListener = "";
-			return;
 		}
 		
 		/// <summary>
@@ -303,8 +298,7 @@ namespace Infragistics.WebUI.UltraWebChart
 				ShouldSerializeClientOnHideTooltip() || 
 				ShouldSerializeClientOnShowCrosshair() || 
 				ShouldSerializeClientOnShowTooltip()
-				)
-				? true : false;
+				);
 		}
 
 		/// <summary>
@@ -348,7 +342,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// </remarks>
 		protected bool ShouldSerializeClientOnShowTooltip()
 		{
-			return ShowTooltipListener.Length > 0 ? true : false;
+			return ShowTooltipListener.Length > 0;
 		}
 		/// <summary>
 		/// Reset ClientOnShowTooltip
@@ -360,7 +354,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		public void ResetClientOnShowTooltip( )
 		{
 			ShowTooltipListener = "";
-			return;
 		}
 
 		/// <summary>
@@ -404,7 +397,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// </remarks>
 		protected bool ShouldSerializeClientOnHideTooltip()
 		{
-			return HideTooltipListener.Length > 0 ? true : false;
+			return HideTooltipListener.Length > 0;
 		}
 		/// <summary>
 		/// Reset ClientOnHideTooltip
@@ -416,7 +409,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		public void ResetClientOnHideTooltip( )
 		{
 			HideTooltipListener = "";
-			return;
 		}
 
 		/// <summary>
@@ -460,7 +452,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// </remarks>
 		protected bool ShouldSerializeClientOnShowCrosshair()
 		{
-			return ShowCrosshairListener.Length > 0 ? true : false;
+			return ShowCrosshairListener.Length > 0;
 		}
 		/// <summary>
 		/// Reset ClientOnShowCrosshair
@@ -472,7 +464,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		public void ResetClientOnShowCrosshair( )
 		{
 			ShowCrosshairListener = "";
-			return;
 		}
 
 		/// <summary>
@@ -516,7 +507,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// </remarks>
 		protected bool ShouldSerializeClientOnHideCrosshair()
 		{
-			return HideCrosshairListener.Length > 0 ? true : false;
+			return HideCrosshairListener.Length > 0;
 		}
 		/// <summary>
 		/// Reset ClientOnHideCrosshair
@@ -528,7 +519,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		public void ResetClientOnHideCrosshair( )
 		{
 			HideCrosshairListener = "";
-			return;
 		}
 
 		/// <summary>
@@ -572,7 +562,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// </remarks>
 		protected bool ShouldSerializeClientOnCrosshairMove()
 		{
-			return CrosshairMoveListener.Length > 0 ? true : false;
+			return CrosshairMoveListener.Length > 0;
 		}
 		/// <summary>
 		/// Reset ClientOnCrosshairMove
@@ -584,7 +574,6 @@ namespace Infragistics.WebUI.UltraWebChart
 		public void ResetClientOnCrosshairMove( )
 		{
 			CrosshairMoveListener = "";
-			return;
 		}
 
 
@@ -608,7 +597,6 @@ namespace Infragistics.WebUI.UltraWebChart
                 }
 
                 this.ChartScrollListener = value;
-                return;
             }
             get 
             {
@@ -624,7 +612,7 @@ namespace Infragistics.WebUI.UltraWebChart
         /// </remarks>
         protected bool ShouldSerializeClientOnChartScroll()
         {
-            return ChartScrollListener.Length > 0 ? true : false;
+            return ChartScrollListener.Length > 0;
         }
         /// <summary>
         /// Reset ClientOnChartScroll
@@ -636,7 +624,6 @@ namespace Infragistics.WebUI.UltraWebChart
         public void ResetClientOnChartScroll( )
         {
             ChartScrollListener = "";
-            return;
         }
 		/// <summary>
 		/// Resets the WebAppearance 
@@ -654,7 +641,6 @@ namespace Infragistics.WebUI.UltraWebChart
 			ResetClientOnMouseOver();
 			ResetClientOnShowCrosshair();
 			ResetClientOnShowTooltip();
-			return;
 		}
 		#endregion Public Interface
 	}
