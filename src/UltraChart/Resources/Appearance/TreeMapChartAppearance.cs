@@ -41,7 +41,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		#region Class Variables
 
 		private int[]         _indexOrder;
-		private int			_margin = 6;
+		private int			_margin = DEFAULT_MARGIN;
 		private LabelStyle    _labelStyle = DEFAULT_LABELSTYLE;
 		private TreeMapType	_treeMapType;
 		private int			_sizeValueIndex = DEFAULT_SIZEVALUEINDEX;
@@ -99,7 +99,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// </value>
 		[LocalizedDescription("SR_TreeMapChartAppearance_Margin")]
 		[NotifyParentProperty(true)]
-		[DefaultValue(6)]
+		[DefaultValue(DEFAULT_MARGIN)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		public int Margin
@@ -786,12 +786,12 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			}
 
 			double difference = value;
-			double rStart = System.Convert.ToDouble(interval.StartColor.R);
-			double rEnd = System.Convert.ToDouble(interval.EndColor.R); 
-			double gStart = System.Convert.ToDouble(interval.StartColor.G); 
-			double gEnd = System.Convert.ToDouble(interval.EndColor.G); 
-			double bStart = System.Convert.ToDouble(interval.StartColor.B); 
-			double bEnd = System.Convert.ToDouble(interval.EndColor.B); 
+			double rStart = interval.StartColor.R;
+			double rEnd = interval.EndColor.R; 
+			double gStart = interval.StartColor.G; 
+			double gEnd = interval.EndColor.G; 
+			double bStart = interval.StartColor.B; 
+			double bEnd = interval.EndColor.B; 
 			
 			// zero the range
 			intervalEnd -= intervalStart;
