@@ -84,14 +84,20 @@ namespace Infragistics.UltraChart.Core.Primitives
 				while (this.style.FontSizeBestFit && font.SizeInPoints > 4 && !this.Fits(lines, font))
 				{
 					Font smaller = new Font(font.FontFamily, font.SizeInPoints * 0.9f, font.Style);
-					if (font != this.style.Font)
-					{
-						font.Dispose();
-					}
+					this.ReleaseFont(font);
 					font = smaller;
 					lines = this.Wrap(font);
 				}
 				return lines;
+			}
+		}
+
+		// Disposes a font that best fit made; the style's own font stays.
+		private void ReleaseFont(Font font)
+		{
+			if (font != this.style.Font)
+			{
+				font.Dispose();
 			}
 		}
 
@@ -187,10 +193,7 @@ namespace Infragistics.UltraChart.Core.Primitives
 					}
 				}
 				g.Restore(state);
-				if (font != this.style.Font)
-				{
-					font.Dispose();
-				}
+				this.ReleaseFont(font);
 			}
 		}
 
@@ -223,10 +226,7 @@ namespace Infragistics.UltraChart.Core.Primitives
 				writer.WriteLine("<text x=\"" + Num(origin.X) + "\" y=\"" + Num(origin.Y + i * lineHeight + ascent) + "\"" + (font.Underline ? " text-decoration=\"underline\"" : "") + " xml:space=\"preserve\">" + SecurityElement.Escape(lines[i]) + "</text>");
 			}
 			writer.WriteLine(this.style.ClipText ? "</g></g></g>" : "</g></g>");
-			if (font != this.style.Font)
-			{
-				font.Dispose();
-			}
+			this.ReleaseFont(font);
 		}
 
 		#endregion //Drawing
